@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using DAL.Common;
 using DAL.Common.Forms;
-using DAL.Master.Hilfe;
 
 
 namespace DAL.Konstante.Forms

@@ -38,8 +38,8 @@ namespace DAL.Konstante.Forms
 					if (!_bShowBezeichnungOnly)
 					{
 						lvi.SubItems.Add(klv.Nummer.ToString());	
-						lvi.SubItems.Add(klv.bezeichnung);
-						lvi.SubItems.Add(klv.wert);
+						lvi.SubItems.Add(klv.Bezeichnung);
+						lvi.SubItems.Add(klv.Wert);
 					}
 					lvi.Tag=klv;
 					Items.Add(lvi);
