@@ -6,6 +6,9 @@ using DBAL;
 using DAL.Firmendaten;
 using DAL.Masterdaten;
 
+// Windows Forms unter Mono verträgt keine Tests in mehreren Threads zugleich.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization=true)]
+
 namespace Tests
 {
 	/// <summary>

@@ -63,6 +63,7 @@ namespace DAL.Common.Forms
 		private static string Wert(DALItemView v, DALItemListViewColumn c)
 		{
 			object o=c.ItemType.GetProperty(c.Property).GetValue(v,null);
+			if (o is DateTime) return ((DateTime)o).ToShortDateString();
 			return o==null ? "" : o.ToString();
 		}
 
