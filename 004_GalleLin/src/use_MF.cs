@@ -2,13 +2,10 @@ using System;
 using ApplicationBase;
 using DAL;
 using DAL.Stammdaten;
-using DAL.Stammdaten.Forms;
-using Teslab.db;
 using DAL.Bestellwesen;
 using DAL.Common;
 using DAL.Common.Forms;
 using DAL.Firmendaten;
-using DAL.Firmendaten.Forms;
 using DAL.Masterdaten;
 using DAL.Masterdaten.Forms;
 using DAL.Verwaltung;
@@ -17,7 +14,6 @@ using DAL.Inventur.Forms;
 using DAL.Statistik;
 using DAL.Statistik.Forms;
 using DAL.Verwaltung.Forms;
-using DAL.Auftragsbearbeitung.Forms;
 using DAL.Bestellwesen.Forms;
 namespace GalleLin
 {
