@@ -72,7 +72,7 @@ namespace ApplicationBase
 					if (f.DialogResult!=DialogResult.OK) return;
 					Benutzer=md.Anmelden(tbName.Text,tbPasswort.Text);
 					if (Benutzer!=null) return;
-					MessageBox.Show("Benutzername oder Passwort ist falsch.","Anmeldung",MessageBoxButtons.OK,MessageBoxIcon.Error);
+					MessageBox.Show("Benutzername oder Passwort ist falsch.","Anmeldung fehlgeschlagen",MessageBoxButtons.OK,MessageBoxIcon.Error);
 					e.Cancel=true;
 				};
 				if (f.ShowDialog()!=DialogResult.OK) return 0;
