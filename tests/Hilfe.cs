@@ -6,6 +6,9 @@ using DBAL;
 using DAL.Firmendaten;
 using DAL.Masterdaten;
 
+// Windows Forms unter Mono verträgt keine Tests in mehreren Threads zugleich.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization=true)]
+
 namespace Tests
 {
 	/// <summary>
@@ -36,9 +39,10 @@ namespace Tests
 			t.Interval=300;
 			t.Tick+=delegate
 			{
-				FormCollection fc=Application.OpenForms;
-				Form f=fc.Count==0 ? null : fc[fc.Count-1];
-				if (f==null || !f.Modal) return;
+				// Mono lässt den verborgenen Statusdialog der Seitenansicht in OpenForms stehen.
+				Form f=null;
+				foreach (Form o in Application.OpenForms) if (o.Modal && o.Visible) f=o;
+				if (f==null) return;
 				t.Stop();
 				Titel=f.Text;
 				if (Aktion!=null) Aktion(f);
