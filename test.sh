@@ -9,4 +9,6 @@ if ! dpkg -s $Pakete >/dev/null 2>&1; then
 fi
 bash stubs/drucker.sh
 dotnet build GalleLin.slnx
+# Die lokalen Einstellungen der Tests landen in einem eigenen Ordner.
+export XDG_DATA_HOME=$(mktemp -d)
 xvfb-run -a dotnet test tests/Tests.csproj --no-build
