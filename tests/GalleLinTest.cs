@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Resources;
@@ -98,15 +97,10 @@ namespace Tests
 			Assert.True(Menü(w,"Daten.ExportScannerArtikeldatei").Visible && Menü(w,"Datenservice.BarcodeCS1504Einlesen").Visible);
 			Assert.False(Menü(w,"Datenservice.ValdarelExcelVerarbeitung").Visible);
 			Assert.Contains("Neue Konstante",Leiste(w).Bands[0].ChildControl.ContextMenu.MenuItems.Cast<MenuItem>().Select(m => m.Text));
-			// Seitenansicht öffnet die Vorschau, Drucken druckt auf dem PDF-Drucker.
+			// Seitenansicht öffnet die Vorschau des aktiven Bildschirms (der Druck: KonstanteTest).
 			Func<string> Vorschau=Hilfe.SchließeModal();
 			Menü(w,"Datei.Seitenansicht").PerformClick();
 			Assert.NotNull(Vorschau());
-			string Ordner=Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile),"PDF");
-			int Vorher=Directory.Exists(Ordner) ? Directory.GetFiles(Ordner).Length : 0;
-			Menü(w,"Datei.Drucken").PerformClick();
-			for (int i=0; i<100 && (!Directory.Exists(Ordner) || Directory.GetFiles(Ordner).Length==Vorher); i++) System.Threading.Thread.Sleep(100);
-			Assert.Equal(Vorher+1,Directory.GetFiles(Ordner).Length);
 			// Ansicht: Aktivitätenfilter und Navigationsleiste.
 			Menü(w,"Ansicht.Aktivitäten").PerformClick();
 			Menü(w,"Aktivitätenverwaltung").PerformClick();
