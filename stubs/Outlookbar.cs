@@ -8,14 +8,13 @@ namespace Teslab.Outlookbar
 {
 	public class OutlookBarBand
 	{
-		public readonly string Name, Tag;
+		public readonly string Name;
 		public readonly Control ChildControl;
 		internal Button Knopf;
 
 		public OutlookBarBand(string Name, string Tag, Control ChildControl)
 		{
 			this.Name=Name;
-			this.Tag=Tag;
 			this.ChildControl=ChildControl;
 		}
 	}

@@ -11,16 +11,14 @@ namespace DAL.Aktivität
 	/// </summary>
 	public class AktivitätItemView : DALItemView
 	{
-		public AktivitätItemView(Guid ID, Guid KontaktID, string Datum, string Kontakt, string Betreff)
+		public AktivitätItemView(Guid KontaktID, string Datum, string Kontakt, string Betreff)
 		{
-			this.ID=ID;
 			this.KontaktID=KontaktID;
 			this.Datum=Datum;
 			this.Kontakt=Kontakt;
 			this.Betreff=Betreff;
 		}
 
-		public Guid ID { get; }
 		public Guid KontaktID { get; }
 		/// <summary>
 		/// Das Datum, wie es angezeigt wird (TT.MM.JJJJ).
@@ -58,7 +56,7 @@ namespace DAL.Firmendaten
 				DAL.Aktivität.AktivitätViewList avl=new DAL.Aktivität.AktivitätViewList();
 				foreach (DataRow r in Database.ServerConnection.Abfrage("SELECT k.*, a.Name FROM "+Tabellennamen.Aktivitäten+" k LEFT JOIN "+Tabellennamen.Adressen+" a ON a.ID=k.KontaktID WHERE @p0=1 OR k.BenutzerKontaktID=@p1 ORDER BY k.Datum",
 					Benutzerfilter==KontaktItemView.AlleAdressen,Benutzerfilter.ID).Rows)
-					avl.Add(new DAL.Aktivität.AktivitätItemView(new Guid((string)r["ID"]),new Guid((string)r["KontaktID"]),
+					avl.Add(new DAL.Aktivität.AktivitätItemView(new Guid((string)r["KontaktID"]),
 						DateTime.ParseExact((string)r["Datum"],"yyyy-MM-dd",null).ToString("dd.MM.yyyy"),r["Name"] as string ?? "",(string)r["Betreff"]));
 				return avl;
 			}

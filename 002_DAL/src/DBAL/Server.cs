@@ -21,7 +21,6 @@ namespace DBAL
 
 	public class Database
 	{
-		public readonly string Datei;
 		public readonly ServerConnection ServerConnection;
 
 		/// <summary>
@@ -29,7 +28,6 @@ namespace DBAL
 		/// </summary>
 		public Database(string Datei, bool Anlegen)
 		{
-			this.Datei=Datei;
 			bool bNeu=!File.Exists(Datei);
 			if (bNeu && !Anlegen) throw new FileNotFoundException("Die Datenbank "+Datei+" existiert nicht",Datei);
 			ServerConnection=new ServerConnection(Datei);

@@ -29,14 +29,12 @@ namespace DAL.Firmendaten
 	/// </summary>
 	public class Tabellennamen
 	{
-		public readonly string Adressen, Artikel, Konstanten, Textbausteine, Berechtigungen, Kopfzeilen, Aktivitäten;
+		public readonly string Adressen, Konstanten, Berechtigungen, Kopfzeilen, Aktivitäten;
 
 		public Tabellennamen(string Präfix, string Adresstabelle, string Artikeltabelle, string Konstantentabelle, string Textbausteintabelle)
 		{
 			Adressen=Präfix+Adresstabelle;
-			Artikel=Präfix+Artikeltabelle;
 			Konstanten=Präfix+Konstantentabelle;
-			Textbausteine=Präfix+Textbausteintabelle;
 			Berechtigungen=Präfix+"Berechtigungen";
 			Kopfzeilen=Präfix+"Kopfzeilen";
 			Aktivitäten=Präfix+"Aktivitaeten";
