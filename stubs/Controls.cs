@@ -51,7 +51,7 @@ namespace Teslab.Controls
 		public MainMenuToolBar(XmlElement Xml, ResourceManager Icons, EventHandler Klick)
 		{
 			ToolBar.ImageList=new ImageList();
-			ToolBar.ButtonClick+=(s,e) => ((MenuItem)e.Button.Tag).PerformClick();
+			ToolBar.ButtonClick+=delegate(object s, ToolBarButtonClickEventArgs e) { ((MenuItem)e.Button.Tag).PerformClick(); };
 			Einlesen(MainMenu.MenuItems,Xml,Icons,Klick);
 			ToolBar.Visible=ToolBar.Buttons.Count>0;
 		}

@@ -55,6 +55,10 @@ namespace Tests
 			fd.Benutzerfilter=fd.Benutzer;
 			AC.ActivateControl(EventArgs.Empty);
 			Assert.Equal(2,Kind<DALItemListView>(AC).Items.Count);
+			// Ein Benutzer ohne eigene Adresse (fd.Benutzer null) hat keine eigenen Aktivitäten.
+			fd.Benutzerfilter=null;
+			AC.ActivateControl(EventArgs.Empty);
+			Assert.Equal(0,Kind<DALItemListView>(AC).Items.Count);
 		}
 	}
 }

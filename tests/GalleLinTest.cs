@@ -84,6 +84,27 @@ namespace Tests
 			Assert.Equal(DialogResult.Retry,w.DialogResult);
 		}
 
+		/// <summary>
+		/// Unter Mono kommt Click vor AfterSelect: der Klick auf einen anderen Knoten öffnet nicht
+		/// erst den bisherigen Bildschirm wieder, die gewählte Aktivität bleibt (G9 über den Baum).
+		/// </summary>
+		[Fact]
+		public void BaumklickÖffnetNurDenAngeklicktenBildschirm()
+		{
+			MainWindow w=Öffnen(Hilfe.NeueDatenbank());
+			TreeView tv=(TreeView)Leiste(w).Bands[0].ChildControl;
+			TreeNode Adressen=tv.Nodes[0].Nodes["Stammdaten.Adressen"];
+			tv.SelectedNode=tv.Nodes[0].Nodes["Aktivitätenverwaltung"];
+			Sichtbar(w).Controls.OfType<ListView>().Single().Items[1].Selected=true;
+			Application.DoEvents();
+			Cursor.Position=tv.PointToScreen(new System.Drawing.Point(Adressen.Bounds.X+5,Adressen.Bounds.Y+5));
+			typeof(Control).GetMethod("OnClick",BindingFlags.NonPublic|BindingFlags.Instance).Invoke(tv,new object[] {EventArgs.Empty});
+			tv.SelectedNode=Adressen;
+			DAL.Kontakt.Forms.KontakteControl kc=(DAL.Kontakt.Forms.KontakteControl)Sichtbar(w);
+			kc.AktivitätenControl.Controls.OfType<Button>().First(b => b.Text==">").PerformClick();
+			Assert.Contains("Besuch geplant",kc.AktivitätenControl.Controls.OfType<Label>().First().Text);
+		}
+
 		[Fact]
 		public void MenüzustandUndKontextmenü()
 		{

@@ -13,7 +13,7 @@ namespace DAL.Auftrag.Forms
 	{
 		private DALItemListView _Liste;
 
-		public KopfzeileViewList Kopfzeilen { get; set; }
+		public KopfzeileViewList Kopfzeilen;
 
 		public AuftragserstellungControl(FirmenDaten fd)
 			: base(fd)

@@ -67,7 +67,7 @@ namespace ApplicationBase
 				f.AcceptButton=bOK;
 				f.CancelButton=bAbbrechen;
 				// Ein falsches Passwort wird gemeldet, der Dialog bleibt offen.
-				f.FormClosing+=(s,e) =>
+				f.FormClosing+=delegate(object s, FormClosingEventArgs e)
 				{
 					if (f.DialogResult!=DialogResult.OK) return;
 					Benutzer=md.Anmelden(tbName.Text,tbPasswort.Text);

@@ -145,12 +145,14 @@ namespace ApplicationBase
 		}
 
 		/// <summary>
-		/// Ein Klick auf den schon gewählten Knoten navigiert ebenfalls.
+		/// Ein Klick auf den schon gewählten Knoten navigiert ebenfalls; einen anderen Knoten
+		/// übernimmt AfterSelect (unter Mono kommt Click vorher, SelectedNode ist dann noch der alte).
 		/// </summary>
 		protected void TreeViewClickHandler(object sender, EventArgs e)
 		{
-			TreeNode n=((TreeView)sender).SelectedNode;
-			if (n!=null) MenuItem_Click(n.Name,e);
+			TreeView tv=(TreeView)sender;
+			TreeNode n=tv.SelectedNode;
+			if (n!=null && n==tv.GetNodeAt(tv.PointToClient(Control.MousePosition))) MenuItem_Click(n.Name,e);
 		}
 
 		/// <summary>

@@ -12,18 +12,23 @@ namespace DAL.Auftrag
 	/// </summary>
 	public class KopfzeileItemView : DALItemView
 	{
-		public Guid ID { get; private set; }
-		public int Nummer { get; private set; }
-		public DateTime Datum { get; private set; }
-		public string Kontakt { get; private set; }
+		private Guid _ID;
+		private int _Nummer;
+		private DateTime _Datum;
+		private string _Kontakt;
 
 		public KopfzeileItemView(Guid ID, int Nummer, DateTime Datum, string Kontakt)
 		{
-			this.ID=ID;
-			this.Nummer=Nummer;
-			this.Datum=Datum;
-			this.Kontakt=Kontakt;
+			_ID=ID;
+			_Nummer=Nummer;
+			_Datum=Datum;
+			_Kontakt=Kontakt;
 		}
+
+		public Guid ID { get { return _ID; } }
+		public int Nummer { get { return _Nummer; } }
+		public DateTime Datum { get { return _Datum; } }
+		public string Kontakt { get { return _Kontakt; } }
 	}
 
 	public class KopfzeileViewList : DALItemViewList

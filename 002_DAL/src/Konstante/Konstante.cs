@@ -12,12 +12,17 @@ namespace DAL.Konstante
 	/// </summary>
 	public class KonstanteItem
 	{
-		public Guid ID { get; set; }
-		public string Kennung { get; set; }
-		public int Nummer { get; set; }
-		public string Bezeichnung { get; set; }
-		public string Wert { get; set; }
-		public bool Steuerkonstante { get; set; }
+		private Guid _ID;
+		private string _Kennung, _Bezeichnung, _Wert;
+		private int _Nummer;
+		private bool _Steuerkonstante;
+
+		public Guid ID { get { return _ID; } set { _ID=value; } }
+		public string Kennung { get { return _Kennung; } set { _Kennung=value; } }
+		public int Nummer { get { return _Nummer; } set { _Nummer=value; } }
+		public string Bezeichnung { get { return _Bezeichnung; } set { _Bezeichnung=value; } }
+		public string Wert { get { return _Wert; } set { _Wert=value; } }
+		public bool Steuerkonstante { get { return _Steuerkonstante; } set { _Steuerkonstante=value; } }
 
 		internal KonstanteItem(DataRow r)
 		{

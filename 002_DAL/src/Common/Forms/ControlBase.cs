@@ -86,7 +86,7 @@ namespace DAL.Common.Forms
 
 		public void ClearDataBindings()
 		{
-			Bindungen(this,b => b.Control.DataBindings.Clear());
+			Bindungen(this,delegate(Binding b) { b.Control.DataBindings.Clear(); });
 		}
 
 		/// <summary>
@@ -94,7 +94,7 @@ namespace DAL.Common.Forms
 		/// </summary>
 		public void CancelCurrentEdit()
 		{
-			Bindungen(this,b => b.ReadValue());
+			Bindungen(this,delegate(Binding b) { b.ReadValue(); });
 		}
 
 		/// <summary>
@@ -102,7 +102,7 @@ namespace DAL.Common.Forms
 		/// </summary>
 		public void EndCurrentEdit()
 		{
-			Bindungen(this,b => b.WriteValue());
+			Bindungen(this,delegate(Binding b) { b.WriteValue(); });
 		}
 
 		protected override void OnCreateControl()

@@ -10,16 +10,23 @@ namespace DAL.Common.Forms
 	/// </summary>
 	public class PrinterSelectDialog : Form
 	{
-		private ComboBox _Drucker=new ComboBox { DropDownStyle=ComboBoxStyle.DropDownList, Width=300 };
+		private ComboBox _Drucker=new ComboBox();
 
 		public PrinterSelectDialog(string Firmenbezeichnung)
 		{
 			Text="Drucker für "+Firmenbezeichnung;
+			_Drucker.DropDownStyle=ComboBoxStyle.DropDownList;
+			_Drucker.Width=300;
 			foreach (string d in PrinterSettings.InstalledPrinters) _Drucker.Items.Add(d);
 			_Drucker.SelectedItem=LokaleEinstellungen.Wert(Firmenbezeichnung,"Drucker") ?? new PrinterSettings().PrinterName;
-			Button Ok=new Button { Text="OK", DialogResult=DialogResult.OK };
-			Button Abbrechen=new Button { Text="Abbrechen", DialogResult=DialogResult.Cancel };
-			FlowLayoutPanel p=new FlowLayoutPanel { Dock=DockStyle.Fill };
+			Button Ok=new Button();
+			Ok.Text="OK";
+			Ok.DialogResult=DialogResult.OK;
+			Button Abbrechen=new Button();
+			Abbrechen.Text="Abbrechen";
+			Abbrechen.DialogResult=DialogResult.Cancel;
+			FlowLayoutPanel p=new FlowLayoutPanel();
+			p.Dock=DockStyle.Fill;
 			p.Controls.AddRange(new Control[] {_Drucker,Ok,Abbrechen});
 			p.SetFlowBreak(_Drucker,true);
 			Controls.Add(p);

@@ -10,16 +10,25 @@ namespace DAL.Konfiguration.Forms
 	/// </summary>
 	public class LocalSettingsDialog : Form
 	{
-		private DateTimePicker _Ab=new DateTimePicker { Format=DateTimePickerFormat.Short };
+		private DateTimePicker _Ab=new DateTimePicker();
 
 		public LocalSettingsDialog(FirmenDaten fd)
 		{
 			Text="Lokale Einstellungen";
+			_Ab.Format=DateTimePickerFormat.Short;
 			_Ab.Value=fd.DatenAnzeigenAb==DateTime.MinValue ? DateTime.Today : fd.DatenAnzeigenAb;
-			Button Ok=new Button { Text="OK", DialogResult=DialogResult.OK };
-			Button Abbrechen=new Button { Text="Abbrechen", DialogResult=DialogResult.Cancel };
-			FlowLayoutPanel p=new FlowLayoutPanel { Dock=DockStyle.Fill };
-			p.Controls.AddRange(new Control[] {new Label { Text="Daten anzeigen ab", AutoSize=true },_Ab,Ok,Abbrechen});
+			Button Ok=new Button();
+			Ok.Text="OK";
+			Ok.DialogResult=DialogResult.OK;
+			Button Abbrechen=new Button();
+			Abbrechen.Text="Abbrechen";
+			Abbrechen.DialogResult=DialogResult.Cancel;
+			FlowLayoutPanel p=new FlowLayoutPanel();
+			p.Dock=DockStyle.Fill;
+			Label l=new Label();
+			l.Text="Daten anzeigen ab";
+			l.AutoSize=true;
+			p.Controls.AddRange(new Control[] {l,_Ab,Ok,Abbrechen});
 			p.SetFlowBreak(_Ab,true);
 			Controls.Add(p);
 			AcceptButton=Ok;

@@ -50,7 +50,9 @@ namespace DAL.Kontakt.Forms
 			new DALItemListViewColumn("PLZ",60,KontaktViewListSortColumns.KontaktID_Ort,typeof(KontaktItemView),"PLZ"),
 			new DALItemListViewColumn("Ort",150,KontaktViewListSortColumns.KontaktID_Ort,typeof(KontaktItemView),"Ort")});
 
-		public AktivitätPanel AktivitätenControl { get; } =new AktivitätPanel();
+		private AktivitätPanel _AktivitätenControl=new AktivitätPanel();
+
+		public AktivitätPanel AktivitätenControl { get { return _AktivitätenControl; } }
 
 		public KontakteControl(FirmenDaten fd) : base(fd)
 		{
