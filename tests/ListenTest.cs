@@ -32,8 +32,9 @@ namespace Tests
 		[Fact]
 		public void KonstanteListViewHaken()
 		{
-			var klv=Zeige(new KonstanteListView { CheckBoxes=true, CheckedItems=KonstanteViewList.Empty });
+			var klv=Zeige(new KonstanteListView { CheckBoxes=true });
 			klv.KonstanteViewList=fd.Konstanten.Alle;
+			Assert.Empty(klv.CheckedItems);
 			Assert.Equal(4,klv.Columns.Count);
 			klv.Items[3].Checked=true;
 			Assert.Single(klv.CheckedItems);

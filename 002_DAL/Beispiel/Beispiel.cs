@@ -25,7 +25,6 @@ namespace Beispiel
 			KonstanteListView klv=new KonstanteListView();
 			klv.View=View.Details;
 			klv.CheckBoxes=true;
-			klv.CheckedItems=KonstanteViewList.Empty;
 			klv.KonstanteViewList=fd.Konstanten.Alle;
 			Hinzu(klv,0,0,720,200);
 			KonstantenSelectControl ksc=new KonstantenSelectControl();

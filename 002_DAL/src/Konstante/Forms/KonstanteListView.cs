@@ -10,7 +10,7 @@ namespace DAL.Konstante.Forms
 	{
 		private bool _bShowBezeichnungOnly=false;
 		private KonstanteViewList _KonstanteViewList=null;
-		private KonstanteViewList _CheckedItemsKonstanteViewList=null;
+		private KonstanteViewList _CheckedItemsKonstanteViewList=KonstanteViewList.Empty;
 
 		public KonstanteListView()
 			: base()
@@ -105,8 +105,7 @@ namespace DAL.Konstante.Forms
 		{
 			get 
 			{	
-				// The getter reuses and refills the stored list; this fails if no list has been
-				// set yet.
+				// The getter reuses and refills the stored list.
 				_CheckedItemsKonstanteViewList.Clear();
 				foreach (ListViewItem lvi in Items)
 					if (lvi.Checked) 
@@ -116,9 +115,11 @@ namespace DAL.Konstante.Forms
 			set
 			{
 				_CheckedItemsKonstanteViewList=value;
-				if (_CheckedItemsKonstanteViewList==null) return;
+				if (_CheckedItemsKonstanteViewList==null) _CheckedItemsKonstanteViewList=KonstanteViewList.Empty;
 				foreach (ListViewItem lvi in Items) 
 				{
+					// Every item is unchecked first, so the list given fully replaces the checks.
+					lvi.Checked=false;
 					System.Guid testid = ((KonstanteItemView)lvi.Tag).ID;
 					foreach (KonstanteItemView ki in _CheckedItemsKonstanteViewList)
 						if (ki.ID==testid)

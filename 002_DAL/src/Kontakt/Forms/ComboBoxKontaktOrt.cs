@@ -94,16 +94,18 @@ namespace DAL.Kontakt.Forms
 			// Without a contact list the search does nothing.
 			if (KontaktViewList==null) return;
 			KontaktViewList.SortColumn=KontaktViewListSortColumns.KontaktID_Ort;
-			KontaktSelectDialog dia=new KontaktSelectDialog();
-			dia.KontaktViewList=KontaktViewList;
-			// The dialog opens on the row matching the typed town, sorted by the same column it
-			// searches.
-			dia.SelectedRow=KontaktViewList.IndexOf(KontaktViewListSortColumns.KontaktID_Ort,this.Text,false);
-			if (dia.ShowDialog()!=DialogResult.OK) return;
-			// The property setter updates text and tooltip before KontaktChanged is raised, so
-			// handlers see the new contact.
-			KontaktView=dia.SelectedKontaktView;
-			if (KontaktChanged!=null) KontaktChanged(this,new DAL.Kontakt.Forms.KontaktChangedEventArgs(dia.SelectedKontaktView));
+			using (KontaktSelectDialog dia=new KontaktSelectDialog())
+			{
+				dia.KontaktViewList=KontaktViewList;
+				// The dialog opens on the row matching the typed town, sorted by the same column it
+				// searches.
+				dia.SelectedRow=KontaktViewList.IndexOf(KontaktViewListSortColumns.KontaktID_Ort,this.Text,false);
+				if (dia.ShowDialog()!=DialogResult.OK) return;
+				// The property setter updates text and tooltip before KontaktChanged is raised, so
+				// handlers see the new contact.
+				KontaktView=dia.SelectedKontaktView;
+				if (KontaktChanged!=null) KontaktChanged(this,new DAL.Kontakt.Forms.KontaktChangedEventArgs(dia.SelectedKontaktView));
+			}
 		}
 		#endregion
 
