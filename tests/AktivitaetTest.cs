@@ -58,7 +58,7 @@ namespace Tests
 			// Ein Benutzer ohne eigene Adresse (fd.Benutzer null) hat keine eigenen Aktivitäten.
 			fd.Benutzerfilter=null;
 			AC.ActivateControl(EventArgs.Empty);
-			Assert.Equal(0,Kind<DALItemListView>(AC).Items.Count);
+			Assert.Empty(Kind<DALItemListView>(AC).Items);
 		}
 	}
 }

@@ -85,7 +85,7 @@ namespace Tests
 			Taste(Shortcut.F7);
 			Assert.Equal("Konstante löschen",Titel());
 			Assert.Equal(7,Liste.Items.Count);
-			Wähle("REVISION_47");
+			Wähle("Kundenanpassungen");
 			Wert.Text="ILAM";
 			Taste(Shortcut.F6);
 			Wähle("Auftragsnummer");

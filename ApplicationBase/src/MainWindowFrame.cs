@@ -139,7 +139,7 @@ namespace ApplicationBase
 			MenuItem_Click(((MenuItem)sender).Name,e);
 		}
 
-		protected void TreeViewTreeViewAfterSelectHandler(object sender, TreeViewEventArgs e)
+		protected void TreeViewAfterSelectHandler(object sender, TreeViewEventArgs e)
 		{
 			MenuItem_Click(e.Node.Name,e);
 		}

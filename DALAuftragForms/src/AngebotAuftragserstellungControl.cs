@@ -38,8 +38,7 @@ namespace DAL.Auftrag.Forms
             if (DesignMode)
                 return;
 
-            Kontakt.KontaktItemView civ_temp = Kontakt.KontaktItemView.KeineAdresse;
-            this.Kopfzeilen = _FirmenDaten.AngebotViewList(civ_temp, false);
+            this.Kopfzeilen = _FirmenDaten.AngebotViewList(Kontakt.KontaktItemView.KeineAdresse, false);
 
             // Kopfzeilen is assigned first so that it is already set when the base class runs its
             // own list initialization.
@@ -62,7 +61,7 @@ namespace DAL.Auftrag.Forms
 		protected override Kopfzeile GetKopfzeile(KopfzeileItemView kziv)
 		{
 			AngebotKopfzeile ank = new AngebotKopfzeile(this._FirmenDaten, false);
-			((Kopfzeile)ank).Refresh(kziv, ((DAL.Stammdaten.FirmenStammdaten)this._FirmenDaten).Konstanten);
+			ank.Refresh(kziv, this._FirmenDaten.Konstanten);
 			return ank;
 		}
 

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Resources;
 using System.Reflection;
-using System.IO;
 
 using Teslab.Outlookbar;
 
@@ -39,21 +38,15 @@ namespace GalleLin
 		public MainWindow(DBAL.Database Database, MasterDaten MasterDaten, BenutzerItemView BenutzerItemView) :
 			base (Database, MasterDaten, BenutzerItemView)
 		{
-			// The menu and Outlookbar layouts are read from resources embedded in this assembly
-			// under these exact names; renaming a resource makes GetManifestResourceStream return
-			// null and the load below fails.
-			string _MainMenuXSD = "GalleLin.MainMenu.xml";
-			Stream MainMenuXSD_Stream = Assembly.GetExecutingAssembly().GetManifestResourceStream(_MainMenuXSD);
-			string _OutlookbarXSD = "GalleLin.Outlookbar.xml";
-			Stream OutlookbarStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(_OutlookbarXSD);
-			string _ImageResourceFilename = "GalleLin.MenuIcons";
 			// The icons are looked up in the entry assembly, not in this one, so the resource must
 			// live in the executable that starts the program.
-			ResourceManager m_IconResourceManager = new ResourceManager(_ImageResourceFilename, Assembly.GetEntryAssembly());
-			IconResourceManager = m_IconResourceManager;
+			IconResourceManager = new ResourceManager("GalleLin.MenuIcons", Assembly.GetEntryAssembly());
 
-			MenuXML.Load(MainMenuXSD_Stream);
-			OutlookBarXML.Load(OutlookbarStream);
+			// The menu and Outlookbar layouts are read from resources embedded in this assembly
+			// under these exact names; renaming a resource makes GetManifestResourceStream return
+			// null and the load fails.
+			MenuXML.Load(Assembly.GetExecutingAssembly().GetManifestResourceStream("GalleLin.MainMenu.xml"));
+			OutlookBarXML.Load(Assembly.GetExecutingAssembly().GetManifestResourceStream("GalleLin.Outlookbar.xml"));
 
 		}
 
@@ -67,9 +60,7 @@ namespace GalleLin
 		/// </summary>
 		protected override string GetSecurity (ApplicationControls ac)
 		{
-			FirmaControls fc = (FirmaControls)ac;
-			string BenutzerRolle = fc.FirmenDaten.Benutzerrolle;
-			return BenutzerRolle;
+			return ((FirmaControls)ac).FirmenDaten.Benutzerrolle;
 		}
 
 		#endregion
@@ -80,12 +71,8 @@ namespace GalleLin
 		/// </summary>
 		protected override string GetHeaderText(ControlBase c) 
 		{
-			FirmaControls _AktuelleControl = (FirmaControls)_AktuelleControls;
-			FirmenDaten Firmendaten = _AktuelleControl.FirmenDaten;
-			string m_HeaderText = base.GetHeaderText(c) +  " - " + Firmendaten.Bezeichnung;
-			Lizenz Lizenz = Firmendaten.Lizenz;
-			m_HeaderText  = m_HeaderText + " " + Lizenz.LizenzText;
-			return m_HeaderText; 
+			FirmenDaten Firmendaten = ((FirmaControls)_AktuelleControls).FirmenDaten;
+			return base.GetHeaderText(c) + " - " + Firmendaten.Bezeichnung + " " + Firmendaten.Lizenz.LizenzText;
 		}
 
 
@@ -263,7 +250,7 @@ namespace GalleLin
 
 				// Both AfterSelect and Click are handled, so clicking an already selected node
 				// still triggers navigation.
-				tv.AfterSelect += new TreeViewEventHandler(TreeViewTreeViewAfterSelectHandler);
+				tv.AfterSelect += new TreeViewEventHandler(TreeViewAfterSelectHandler);
 				tv.Click +=  new EventHandler(TreeViewClickHandler);
 				
 				tv.CollapseAll();
@@ -310,11 +297,11 @@ namespace GalleLin
 				// Toggles the contacts filter: when checked, all addresses are shown; when
 				// unchecked, only those of the logged-in user.
 				case "Ansicht.Aktivitäten":
-					MenuItem Item1 = (MenuItem)MainMenuToolBar.FindItem(ID);
-					Item1.Checked = !Item1.Checked;
+					MenuItem AktivitätenItem = (MenuItem)MainMenuToolBar.FindItem(ID);
+					AktivitätenItem.Checked = !AktivitätenItem.Checked;
 					FirmenDaten fd = ((FirmaControls)_AktuelleControls).FirmenDaten;
 					DAL.Kontakt.KontaktItemView Filter;
-					if (Item1.Checked)
+					if (AktivitätenItem.Checked)
 					{
 						Filter = DAL.Kontakt.KontaktItemView.AlleAdressen;
 					}
@@ -326,10 +313,10 @@ namespace GalleLin
 					break;
 
 				case "Ansicht.Navigationsleiste":
-					MenuItem Item3 = (MenuItem)MainMenuToolBar.FindItem(ID);
-					Item3.Checked = !Item3.Checked;
+					MenuItem NavigationsleisteItem = (MenuItem)MainMenuToolBar.FindItem(ID);
+					NavigationsleisteItem.Checked = !NavigationsleisteItem.Checked;
 
-					OutlookBar.Visible = Item3.Checked;
+					OutlookBar.Visible = NavigationsleisteItem.Checked;
 					break;
 						
 				case "Stammdaten.Adressen":
@@ -697,13 +684,13 @@ namespace GalleLin
 		/// </summary>
 		private void ChangeFirma(object sender, EventArgs e)
 		{
-			ComboBox lb = sender as ComboBox;			//CastTest
-			if (lb == null)
+			ComboBox cb = sender as ComboBox;
+			if (cb == null)
 			{
 				return;
 			}
 			// Throws if no item is selected, because SelectedItem is then null.
-			ChangeFirma(lb.SelectedItem.ToString());
+			ChangeFirma(cb.SelectedItem.ToString());
 		}
 
 		/// <summary>

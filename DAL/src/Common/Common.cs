@@ -7,7 +7,7 @@ namespace DAL.Common
 	/// <summary>
 	/// Nummern der Konstanten mit der Kennung PROJEKTSCHALTER.
 	/// </summary>
-	public enum ProjektschalterID { Zusatzoptionen = 1, REVISION_47 = 47 }
+	public enum ProjektschalterID { Zusatzoptionen = 1, Kundenanpassungen = 47 }
 
 	public enum Kopfzeilenart { Angebot, Auftrag, Materialscheine, Bestellung }
 

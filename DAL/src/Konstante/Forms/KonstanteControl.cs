@@ -242,7 +242,7 @@ namespace DAL.Konstante.Forms
 			{
 				// The ILAM project switch unlocks protected control constants for editing and
 				// deletion.
-				bool bIlam= !(_FirmenDaten.Projektschalter(ProjektschalterID.REVISION_47).IndexOf("ILAM")==-1);
+				bool bIlam= !(_FirmenDaten.Projektschalter(ProjektschalterID.Kundenanpassungen).IndexOf("ILAM")==-1);
 				bool bSteuerkonstante=DataSource.Steuerkonstante;
 				if (bIlam) bSteuerkonstante=false;
 					
@@ -331,7 +331,7 @@ namespace DAL.Konstante.Forms
 			ClearDataBindings();
 			if (_AktuelleKonstante.Empty) return;
 			// With the ILAM switch, deletion passes true, which the other branch does not.
-			bool bIlam= !(_FirmenDaten.Projektschalter(ProjektschalterID.REVISION_47).IndexOf("ILAM")==-1);
+			bool bIlam= !(_FirmenDaten.Projektschalter(ProjektschalterID.Kundenanpassungen).IndexOf("ILAM")==-1);
 			if (bIlam)
 			{
 				_AktuelleKonstante.Delete(true);
@@ -350,15 +350,15 @@ namespace DAL.Konstante.Forms
 		#endregion
 		#region ControlPrint
 		/// <summary>
-		/// Hides the base Print; only calls through this type or the interface reach it.
+		/// Prints the list of all constants of the company.
 		/// </summary>
-		public new void Print(object sender, System.EventArgs e)
+		public void Print(object sender, System.EventArgs e)
 		{	
 			Konstantenliste kl=new Konstantenliste(_FirmenDaten.Konstanten.Alle);
 			kl.PrintToPrinter(1);
 		}
 		
-		public new void PrintPreview(object sender, System.EventArgs e)
+		public void PrintPreview(object sender, System.EventArgs e)
 		{	
 			Konstantenliste kl=new Konstantenliste(_FirmenDaten.Konstanten.Alle);
 			MLReportPreview.Show(kl);
